@@ -12,6 +12,8 @@ public class Button_BuyIAP : MonoBehaviour
 	
 	private void BuyIAP()
 	{
+		// The store adds a purchase to the balances cached here, so they are read fresh first.
+		IAP_Manager.instance.CachePrefs();
 		// The match uses the exact object name; renaming a button in the scene silently stops its
 		// purchase, because names with no case do nothing.
 		switch(gameObject.name)

@@ -168,13 +168,13 @@ public class GameCenterAchievements : MonoBehaviour
 		//lioness styles
 		if (!PlayerPrefs.HasKey ("Achievement_LionessLevel2") && PlayerPrefs.HasKey ("Level_Lioness") && PlayerPrefs.GetInt ("Level_Lioness") >= 2)
 		{
-			PlayGameServices.unlockAchievement("ACHIEVEMENT_ID_STING_LEVEL_10", true);
+			PlayGameServices.unlockAchievement("ACHIEVEMENT_ID_LIONESS_LEVEL_2", true);
 			PlayerPrefs.SetString("Achievement_LionessLevel2", "Achievement_LionessLevel2");
 		}
 		
 		if (!PlayerPrefs.HasKey ("Achievement_LionessLevel3") && PlayerPrefs.HasKey ("Level_Lioness") && PlayerPrefs.GetInt ("Level_Lioness") >= 3)
 		{
-			PlayGameServices.unlockAchievement("ACHIEVEMENT_ID_STING_LEVEL_10", true);
+			PlayGameServices.unlockAchievement("ACHIEVEMENT_ID_LIONESS_LEVEL_3", true);
 			PlayerPrefs.SetString("Achievement_LionessLevel3", "Achievement_LionessLevel3");
 		}
 		

@@ -47,7 +47,7 @@ public class IAP_Manager : MonoBehaviour {
 		foreach (GoogleSkuInfo skuInfo in skus) {
 			if(skuInfo != null)
 			{
-				GoogleIAB.consumeProduct ( skuInfo.ToString () );
+				GoogleIAB.consumeProduct ( skuInfo.productId );
 			}
 		}
 	}

@@ -31,9 +31,13 @@ public class UIManager : MonoBehaviour
 		instance = this;
 	}
 	
+	/// <summary>
+	/// Shows the game-over panel at the end of a run, and submits the achievements the run met.
+	/// </summary>
 	public void EnableGameOverUI()
 	{
 		UIPanels[1].SetActive(true);
+		GameCenterAchievements.instance.SubmitAchievements();
 	}
 	
 	public void EnableTutorialUI()

@@ -16,6 +16,8 @@ namespace UnityEngine
 		/// <summary>Runs one frame: answers due from the plug-ins, pending Starts, then the coroutines.</summary>
 		public static void Step(float seconds)
 		{
+			// Coroutines started during this frame resume on the next one.
+			Coroutine[] running = routines.ToArray();
 			System.Action[] due = nextFrame.ToArray();
 			nextFrame.Clear();
 			foreach (System.Action answer in due) answer();
@@ -32,7 +34,7 @@ namespace UnityEngine
 				}
 
 			Time.deltaTime = seconds * Time.timeScale;
-			foreach (Coroutine routine in routines.ToArray())
+			foreach (Coroutine routine in running)
 				if (!routine.done && routine.owner.gameObject.activeInHierarchy)
 				{
 					routine.wait -= Time.deltaTime;

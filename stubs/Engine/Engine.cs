@@ -29,7 +29,7 @@ namespace UnityEngine
 					if (b != null && !b.started && b.enabled && go.activeInHierarchy)
 					{
 						b.started = true;
-						Message(b, "Start", null, false);
+						Message(b, "Start", null);
 					}
 				}
 
@@ -87,18 +87,18 @@ namespace UnityEngine
 
 		/// <summary>Calls the named method on a behaviour, if it has one; one that returns IEnumerator
 		/// runs as a coroutine.</summary>
-		internal static bool Message(Component target, string methodName, object value, bool withValue)
+		internal static bool Message(Component target, string methodName, object value)
 		{
 			MethodInfo method = Find(target, methodName);
 			if (method == null) return false;
-			object result = Invoke(target, method, value, withValue);
+			object result = Invoke(target, method, value);
 			if (result is IEnumerator) Start((MonoBehaviour)target, (IEnumerator)result, null);
 			return true;
 		}
 
 		internal static object Call(Component target, string methodName, object value)
 		{
-			return Invoke(target, Find(target, methodName), value, true);
+			return Invoke(target, Find(target, methodName), value);
 		}
 
 		static MethodInfo Find(Component target, string methodName)
@@ -109,11 +109,11 @@ namespace UnityEngine
 			return null;
 		}
 
-		static object Invoke(Component target, MethodInfo method, object value, bool withValue)
+		static object Invoke(Component target, MethodInfo method, object value)
 		{
 			ParameterInfo[] parameters = method.GetParameters();
 			object[] args = new object[parameters.Length];
-			if (parameters.Length == 1 && withValue)
+			if (parameters.Length == 1)
 			{
 				System.Type type = parameters[0].ParameterType;
 				args[0] = value == null || type.IsInstanceOfType(value) ? value : System.Convert.ChangeType(value, type, System.Globalization.CultureInfo.InvariantCulture);

@@ -44,7 +44,7 @@ namespace UnityEngine
 			bool parentActive = transform.parent == null || transform.parent.gameObject.activeInHierarchy;
 			if (!value && parentActive) ForEachActive(this, b => Engine.StopCoroutines(b, null));
 			active = value;
-			if (value && parentActive) ForEachActive(this, b => { if (b.enabled) Engine.Message(b, "OnEnable", null, false); });
+			if (value && parentActive) ForEachActive(this, b => { if (b.enabled) Engine.Message(b, "OnEnable", null); });
 		}
 
 		// Calls the action on the MonoBehaviours of this object and of its descendants that are active.
@@ -78,8 +78,8 @@ namespace UnityEngine
 			components.Add(component);
 			if (component is MonoBehaviour)
 			{
-				Engine.Message(component, "Awake", null, false);
-				if (activeInHierarchy) Engine.Message(component, "OnEnable", null, false);
+				Engine.Message(component, "Awake", null);
+				if (activeInHierarchy) Engine.Message(component, "OnEnable", null);
 			}
 			return component;
 		}
@@ -95,7 +95,7 @@ namespace UnityEngine
 		{
 			bool received = false;
 			foreach (Component c in components.ToArray())
-				if (c is MonoBehaviour && Engine.Message(c, methodName, value, true)) received = true;
+				if (c is MonoBehaviour && Engine.Message(c, methodName, value)) received = true;
 			return received;
 		}
 

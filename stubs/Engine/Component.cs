@@ -30,8 +30,7 @@ namespace UnityEngine
 
 		static void Collect<T>(GameObject go, List<T> found) where T : Component
 		{
-			foreach (Component c in go.components)
-				if (c is T) found.Add((T)c);
+			found.AddRange(go.GetComponents<T>());
 			foreach (Transform child in go.transform.children)
 				if (child.gameObject.activeSelf) Collect(child.gameObject, found);
 		}

@@ -279,7 +279,7 @@ public class GameCenterAchievements : MonoBehaviour
 			PlayerPrefs.SetString("Achievement_revive1", "Achievement_revive1");
 		}
 
-		if (!PlayerPrefs.HasKey ("Achievement_revive9") && ChallengesManager.instance.reviveCount >= 4) 
+		if (!PlayerPrefs.HasKey ("Achievement_revive9") && ChallengesManager.instance.reviveCount >= 9) 
 		{
 			PlayGameServices.unlockAchievement("ACHIEVEMENT_ID_REVIVE_9", true);
 			PlayerPrefs.SetString("Achievement_revive9", "Achievement_revive9");

@@ -33,7 +33,7 @@ public class ParticleFXToggle : MonoBehaviour {
 
 			} else { // enable all GOs
 
-				Transform[] transforms = GetComponentsInChildren<Transform>();
+				Transform[] transforms = GetComponentsInChildren<Transform>(true);
 
 				foreach (Transform child in transforms) {
 

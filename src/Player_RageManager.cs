@@ -15,7 +15,7 @@ public class Player_RageManager : MonoBehaviour
     public bool tutorial;
 	
 	public Transform orbEndPos;
-	private Vector3 orbStartSize, orbStartPos;
+	private Vector3 orbStartSize;
 	
 	private void Awake()
 	{
@@ -56,7 +56,7 @@ public class Player_RageManager : MonoBehaviour
 			
 			collider.transform.GetChild(0).animation.Stop();
 			
-			orbStartPos = collider.transform.GetChild(0).position;
+			Vector3 orbStartPos = collider.transform.GetChild(0).position;
 			
 			AudioSound.instance.audio.PlayOneShot(AudioSound.instance.powerCollect);
 			

@@ -20,19 +20,19 @@ namespace UnityEngine
 
 		public T GetComponent<T>() where T : Component { return owner.GetComponent<T>(); }
 
-		/// <summary>This object's components and those of its active descendants.</summary>
-		public T[] GetComponentsInChildren<T>() where T : Component
+		/// <summary>This object's components and those of its active descendants, or of all of them.</summary>
+		public T[] GetComponentsInChildren<T>(bool includeInactive = false) where T : Component
 		{
 			List<T> found = new List<T>();
-			Collect(owner, found);
+			Collect(owner, found, includeInactive);
 			return found.ToArray();
 		}
 
-		static void Collect<T>(GameObject go, List<T> found) where T : Component
+		static void Collect<T>(GameObject go, List<T> found, bool includeInactive) where T : Component
 		{
 			found.AddRange(go.GetComponents<T>());
 			foreach (Transform child in go.transform.children)
-				if (child.gameObject.activeSelf) Collect(child.gameObject, found);
+				if (includeInactive || child.gameObject.activeSelf) Collect(child.gameObject, found, includeInactive);
 		}
 	}
 

@@ -9,11 +9,13 @@ public class AchievementsTests : SceneTest
 		Play();
 		StatsManager.instance.totalKills = 150;
 		ScoreManager.instance.endScore = 25000;
+		ChallengesManager.instance.reviveCount = 4;
 		Run("send Achievements SubmitAchievements", "send Achievements SubmitAchievements");
 		Assert.Equal(1, Count("achievement unlocked ACHIEVEMENT_ID_TOTAL_KILLS_10\n"));
 		Assert.Equal(1, Count("achievement unlocked ACHIEVEMENT_ID_TOTAL_KILLS_100\n"));
 		Assert.Equal(1, Count("achievement unlocked ACHIEVEMENT_ID_POINTS_25K"));
-		Assert.Equal(3, Count("achievement unlocked"));
+		Assert.Equal(1, Count("achievement unlocked ACHIEVEMENT_ID_REVIVE_1"));
+		Assert.Equal(4, Count("achievement unlocked"));
 		Assert.True(PlayerPrefs.HasKey("Achievement_100Kills"));
 		Assert.False(PlayerPrefs.HasKey("Achievement_1000Kills"));
 	}

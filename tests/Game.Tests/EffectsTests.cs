@@ -4,14 +4,14 @@ using Xunit;
 public class EffectsTests : SceneTest
 {
 	[Fact]
-	public void TheParticleToggleKeepsOnlyTheListedChildrenWhenOffAndTurnsNoneOffWhenOn()
+	public void TheParticleToggleKeepsOnlyTheListedChildrenWhenOffAndTurnsAllBackOnWhenOn()
 	{
 		Play();
 		Assert.True(Go("Effects").activeSelf && Go("FX_Sparks").activeSelf && Go("FX_Glow").activeSelf);
 		Assert.False(Go("FX_Smoke").activeSelf || Go("FX_Dust").activeSelf);
 		GameManager.instance.particleFX = true;
-		Run("enable FX_Smoke", "disable Effects", "enable Effects");
-		Assert.True(Go("FX_Smoke").activeSelf && Go("FX_Sparks").activeSelf);
+		Run("disable Effects", "enable Effects");
+		Assert.True(Go("FX_Smoke").activeSelf && Go("FX_Dust").activeSelf && Go("FX_Sparks").activeSelf);
 	}
 
 	[Fact]

@@ -8,11 +8,11 @@ public class IAP_Manager : MonoBehaviour {
 	
 	public Transform storeViewCam;
 	
-	int g;
-	int c;
+	int newGemTotal;
+	int newCoinTotal;
 	
-	int oldG;
-	int oldC;
+	int oldGemTotal;
+	int oldCoinTotal;
 	
 	public Collider[] buttons;
 	
@@ -38,8 +38,8 @@ public class IAP_Manager : MonoBehaviour {
 	
 	public void CachePrefs()
 	{
-		oldC = PlayerPrefs.GetInt("CoinTotal");
-		oldG = PlayerPrefs.GetInt("GemTotal");
+		oldCoinTotal = PlayerPrefs.GetInt("CoinTotal");
+		oldGemTotal = PlayerPrefs.GetInt("GemTotal");
 	}
 	
 	
@@ -125,14 +125,14 @@ public class IAP_Manager : MonoBehaviour {
 			purchaseLabels[3].text = Localization.instance.Get("store62");
 			break;
 		case "gem5":
-			g = oldG + 5;
-			PlayerPrefs.SetInt("GemTotal", g);
+			newGemTotal = oldGemTotal + 5;
+			PlayerPrefs.SetInt("GemTotal", newGemTotal);
 			CoinManager.instance.gemCount = PlayerPrefs.GetInt("GemTotal");
 			if(!UIManager.instance.UIPanels[1].activeSelf)
 			{
 				UIManager.instance.purchaseMessage[0].text = Localization.instance.Get("store74") + " " +
 					PlayerPrefs.GetInt("GemTotal") + " " + Localization.instance.Get("store75");
-				StartCoroutine("IncreaseGem", g);
+				StartCoroutine("IncreaseGem", newGemTotal);
 			}else{
 				UIManager.instance.purchaseMessage[1].text = Localization.instance.Get("store74") + " " +
 					PlayerPrefs.GetInt("GemTotal") + " " + Localization.instance.Get("store75");
@@ -141,14 +141,14 @@ public class IAP_Manager : MonoBehaviour {
 			GoogleIAB.consumeProduct ( "gem5" );
 			break;
 		case "gem20":
-			g = oldG + 20;
-			PlayerPrefs.SetInt("GemTotal", g);
+			newGemTotal = oldGemTotal + 20;
+			PlayerPrefs.SetInt("GemTotal", newGemTotal);
 			CoinManager.instance.gemCount = PlayerPrefs.GetInt("GemTotal");
 			if(!UIManager.instance.UIPanels[1].activeSelf)
 			{
 				UIManager.instance.purchaseMessage[0].text = Localization.instance.Get("store74") + " " +
 					PlayerPrefs.GetInt("GemTotal") + " " + Localization.instance.Get("store75");
-				StartCoroutine("IncreaseGem", g);
+				StartCoroutine("IncreaseGem", newGemTotal);
 			}else{
 				UIManager.instance.purchaseMessage[1].text = Localization.instance.Get("store74") + " " +
 					PlayerPrefs.GetInt("GemTotal") + " " + Localization.instance.Get("store75");
@@ -157,14 +157,14 @@ public class IAP_Manager : MonoBehaviour {
 			GoogleIAB.consumeProduct ( "gem20" );
 			break;
 		case "gem100":
-			g = oldG + 100;
-			PlayerPrefs.SetInt("GemTotal", g);
+			newGemTotal = oldGemTotal + 100;
+			PlayerPrefs.SetInt("GemTotal", newGemTotal);
 			CoinManager.instance.gemCount = PlayerPrefs.GetInt("GemTotal");
 			if(!UIManager.instance.UIPanels[1].activeSelf)
 			{
 				UIManager.instance.purchaseMessage[0].text = Localization.instance.Get("store74") + " " +
 					PlayerPrefs.GetInt("GemTotal") + " " + Localization.instance.Get("store75");
-				StartCoroutine("IncreaseGem", g);
+				StartCoroutine("IncreaseGem", newGemTotal);
 			}else{
 				UIManager.instance.purchaseMessage[1].text = Localization.instance.Get("store74") + " " +
 					PlayerPrefs.GetInt("GemTotal") + " " + Localization.instance.Get("store75");
@@ -173,14 +173,14 @@ public class IAP_Manager : MonoBehaviour {
 			GoogleIAB.consumeProduct ( "gem100" );
 			break;
 		case "gem500":
-			g = oldG + 500;
-			PlayerPrefs.SetInt("GemTotal", g);
+			newGemTotal = oldGemTotal + 500;
+			PlayerPrefs.SetInt("GemTotal", newGemTotal);
 			CoinManager.instance.gemCount = PlayerPrefs.GetInt("GemTotal");
 			if(!UIManager.instance.UIPanels[1].activeSelf)
 			{
 				UIManager.instance.purchaseMessage[0].text = Localization.instance.Get("store74") + " " +
 					PlayerPrefs.GetInt("GemTotal") + " " + Localization.instance.Get("store75");
-				StartCoroutine("IncreaseGem", g);
+				StartCoroutine("IncreaseGem", newGemTotal);
 			}else{
 				UIManager.instance.purchaseMessage[1].text = Localization.instance.Get("store74") + " " +
 					PlayerPrefs.GetInt("GemTotal") + " " + Localization.instance.Get("store75");
@@ -189,48 +189,48 @@ public class IAP_Manager : MonoBehaviour {
 			GoogleIAB.consumeProduct ( "gem500" );
 			break;
 		case "coin250":
-			c = oldC + 250;
-			PlayerPrefs.SetInt("CoinTotal", c);
+			newCoinTotal = oldCoinTotal + 250;
+			PlayerPrefs.SetInt("CoinTotal", newCoinTotal);
 			CoinManager.instance.coinTotal = PlayerPrefs.GetInt("CoinTotal");
 			UIManager.instance.purchaseMessage[0].text = Localization.instance.Get("store74") + " " +
 				PlayerPrefs.GetInt("CoinTotal") + " " + Localization.instance.Get("store76");
-			StartCoroutine("IncreaseCoin", c);
+			StartCoroutine("IncreaseCoin", newCoinTotal);
 			GoogleIAB.consumeProduct ( "coin250" );
 			break;
 		case "coin750":
-			c = oldC + 750;
-			PlayerPrefs.SetInt("CoinTotal", c);
+			newCoinTotal = oldCoinTotal + 750;
+			PlayerPrefs.SetInt("CoinTotal", newCoinTotal);
 			CoinManager.instance.coinTotal = PlayerPrefs.GetInt("CoinTotal");
 			UIManager.instance.purchaseMessage[0].text = Localization.instance.Get("store74") + " " +
 				PlayerPrefs.GetInt("CoinTotal") + " " + Localization.instance.Get("store76");
-			StartCoroutine("IncreaseCoin", c);
+			StartCoroutine("IncreaseCoin", newCoinTotal);
 			GoogleIAB.consumeProduct ( "coin750" );
 			break;
 		case "coin2500":
-			c = oldC + 2500;
-			PlayerPrefs.SetInt("CoinTotal", c);
+			newCoinTotal = oldCoinTotal + 2500;
+			PlayerPrefs.SetInt("CoinTotal", newCoinTotal);
 			CoinManager.instance.coinTotal = PlayerPrefs.GetInt("CoinTotal");
 			UIManager.instance.purchaseMessage[0].text = Localization.instance.Get("store74") + " " +
 				PlayerPrefs.GetInt("CoinTotal") + " " + Localization.instance.Get("store76");
-			StartCoroutine("IncreaseCoin", c);
+			StartCoroutine("IncreaseCoin", newCoinTotal);
 			GoogleIAB.consumeProduct ( "coin2500" );
 			break;
 		case "coin7500":
-			c = oldC + 7500;
-			PlayerPrefs.SetInt("CoinTotal", c);
+			newCoinTotal = oldCoinTotal + 7500;
+			PlayerPrefs.SetInt("CoinTotal", newCoinTotal);
 			CoinManager.instance.coinTotal = PlayerPrefs.GetInt("CoinTotal");
 			UIManager.instance.purchaseMessage[0].text = Localization.instance.Get("store74") + " " +
 				PlayerPrefs.GetInt("CoinTotal") + " " + Localization.instance.Get("store76");
-			StartCoroutine("IncreaseCoin", c);
+			StartCoroutine("IncreaseCoin", newCoinTotal);
 			GoogleIAB.consumeProduct ( "coin7500" );
 			break;
 		case "coin20000":
-			c = oldC + 20000;
-			PlayerPrefs.SetInt("CoinTotal", c);
+			newCoinTotal = oldCoinTotal + 20000;
+			PlayerPrefs.SetInt("CoinTotal", newCoinTotal);
 			CoinManager.instance.coinTotal = PlayerPrefs.GetInt("CoinTotal");
 			UIManager.instance.purchaseMessage[0].text = Localization.instance.Get("store74") + " " +
 				PlayerPrefs.GetInt("CoinTotal") + " " + Localization.instance.Get("store76");
-			StartCoroutine("IncreaseCoin", c);
+			StartCoroutine("IncreaseCoin", newCoinTotal);
 			GoogleIAB.consumeProduct ( "coin20000" );
 			break;
 		case "doublecoins":
@@ -441,9 +441,9 @@ public class IAP_Manager : MonoBehaviour {
 				{
 					float progress = timer/0.5f;
 			
-					oldC = (int)Mathf.Lerp(oldC, coin, progress);
+					oldCoinTotal = (int)Mathf.Lerp(oldCoinTotal, coin, progress);
 			
-					menuLabels[0].text = oldC.ToString();
+					menuLabels[0].text = oldCoinTotal.ToString();
 					
 					
 					
@@ -452,7 +452,7 @@ public class IAP_Manager : MonoBehaviour {
 					timer += Time.deltaTime;
 				}
 		AudioSound.instance.audio.PlayOneShot(AudioSound.instance.enemyBlock);
-		oldC = coin;
+		oldCoinTotal = coin;
 		menuLabels[0].text = coin.ToString();
 		buttonBack.enabled = true;
 		CachePrefs();
@@ -467,9 +467,9 @@ public class IAP_Manager : MonoBehaviour {
 				{
 					float progress = timer/0.5f;
 			
-					oldG = (int)Mathf.Lerp(oldG, gem, progress);
+					oldGemTotal = (int)Mathf.Lerp(oldGemTotal, gem, progress);
 			
-					menuLabels[1].text = oldG.ToString();
+					menuLabels[1].text = oldGemTotal.ToString();
 					
 					
 					
@@ -479,7 +479,7 @@ public class IAP_Manager : MonoBehaviour {
 				}
 					AudioSound.instance.audio.PlayOneShot(AudioSound.instance.enemyBlock);
 		
-		oldG = gem;
+		oldGemTotal = gem;
 		menuLabels[1].text = gem.ToString();
 		
 		buttonBack.enabled = true;
